@@ -118,6 +118,7 @@ namespace ImplementationS
             button1.TabIndex = 18;
             button1.Text = "Net.Framework 4.8";
             button1.UseVisualStyleBackColor = true;
+            button1.Click += net48_Click;
             // 
             // conf
             // 

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Net;
+using System.Configuration;
 
 namespace ImplementationS
 {
@@ -16,7 +17,7 @@ namespace ImplementationS
         private const string DistrPath = @"C:\iikodistr";
         private const string FrontDir = @"C:\Program Files\iiko\iikoRMS\Front.Net";
         private const string FrontPluginsDir = @"C:\Program Files\iiko\iikoRMS\Front.Net\Plugins";
-        private const string RapidBaseUrl = "https://rapid.iiko.ru/share";
+        private static readonly string RapidBaseUrl = ConfigurationManager.AppSettings["RapidBaseUrl"];
         private const int Net472Release = 461808;
 
         public Form1()
@@ -70,7 +71,7 @@ namespace ImplementationS
             string sizeStr = "";
             try
             {
-                wc.OpenRead(url);
+                wc.OpenRead(url).Close();
                 if (wc.ResponseHeaders?["Content-Length"] != null)
                     sizeStr = (Convert.ToDouble(wc.ResponseHeaders["Content-Length"]) / 1048576).ToString("#.# МБ");
             }
@@ -269,7 +270,7 @@ namespace ImplementationS
             await DownloadWithProgressAsync(url, zipPath, "Загрузка плагина ФР АТОЛ");
             await Task.Delay(2000);
 
-            ZipFile.ExtractToDirectory(zipPath, FrontPluginsDir, true);
+            ZipFile.ExtractToDirectory(zipPath, FrontPluginsDir);
 
             label3.Text = "Плагин ФР АТОЛ установлен";
             atolplugin.ForeColor = Color.Green;
@@ -279,7 +280,7 @@ namespace ImplementationS
         {
             string installerPath = Path.Combine(DistrPath, "Setup.iikoCard5.POS.exe");
 
-            await DownloadWithProgressAsync("https://iiko.biz/ru-RU/About/DownloadPosInstaller", installerPath, "Загрузка iikoCard5POS");
+            await DownloadWithProgressAsync(ConfigurationManager.AppSettings["IikoCard5Url"], installerPath, "Загрузка iikoCard5POS");
             await RunProcessAsync(installerPath, "/q", "Установка iikoCard5POS");
 
             checkcard.ForeColor = Color.Green;
@@ -425,7 +426,7 @@ namespace ImplementationS
         {
             try
             {
-                await DownloadWithProgressAsync("https://rapid.iiko.ru/share/version.txt", "version.txt", "Обновление списка версий");
+                await DownloadWithProgressAsync(RapidBaseUrl + "/version.txt", "version.txt", "Обновление списка версий");
                 label3.Text = "Обновление загружено";
                 ReloadVersions();
             }
