@@ -72,7 +72,6 @@ namespace ImplementationS.Tests
         }
 
         // the paths as Form1 builds them; stubs/run.sh lays them out in the run folder
-        public const string DistrPath = @"C:\iikodistr";
         public const string FrontDir = @"C:\Program Files\iiko\iikoRMS\Front.Net";
         public static readonly string AtolDir = Path.Combine(FrontDir, "Plugins", "Plugin.Front.AtolFiscalRegister");
         public static readonly string Config = Path.Combine(Environment.ExpandEnvironmentVariables(@"%appdata%\iiko\CashServer"), "config.xml");
