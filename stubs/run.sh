@@ -15,8 +15,8 @@ served=$run/served
 dotnet build -nologo -v q "$stubs/iiko" -o "$run/stand-in" >/dev/null
 exe=$run/stand-in/iiko.exe
 rm -rf "$served"; mkdir -p "$served/share" "$served/ru-RU/About"
-cp "$stubs/version.txt" "$exe" "$served/share/"
-mv "$served/share/iiko.exe" "$served/share/ndp48-x86-x64-allos-enu.exe"
+cp "$stubs/version.txt" "$served/share/"
+cp "$exe" "$served/share/ndp48-x86-x64-allos-enu.exe"
 cp "$exe" "$served/ru-RU/About/DownloadPosInstaller"
 mkdir -p "$served/zip/Plugin.Front.AtolFiscalRegister"
 echo "Plugin.Front.AtolFiscalRegister stand-in" > "$served/zip/Plugin.Front.AtolFiscalRegister/readme.txt"

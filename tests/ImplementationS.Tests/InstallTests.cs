@@ -103,12 +103,11 @@ namespace ImplementationS.Tests
         [Fact]
         public void NetFramework48_SetsTheReleaseKey()
         {
-            const string netKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
-            Registry.LocalMachine.DeleteSubKeyTree(netKey, false);
+            Registry.LocalMachine.DeleteSubKeyTree(Ui.NetKey, false);
             using var ui = new Ui();
             ui.Click("button1");
             ui.WaitFor(() => ui.Status == "Установлено");
-            using RegistryKey key = Registry.LocalMachine.OpenSubKey(netKey);
+            using RegistryKey key = Registry.LocalMachine.OpenSubKey(Ui.NetKey);
             Assert.Equal(528040, key?.GetValue("Release"));
         }
 

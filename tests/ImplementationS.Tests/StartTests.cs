@@ -10,7 +10,6 @@ namespace ImplementationS.Tests
 {
     public class StartTests
     {
-        private const string NetKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
         private const string RebootKey = @"Software\Microsoft\Windows\CurrentVersion\Component Based Servicing\RebootPending";
 
         private static (string[] versions, string netLine, bool listEnabled) Start()
@@ -22,12 +21,12 @@ namespace ImplementationS.Tests
         [Fact]
         public void Start_ListsVersionFileAndShowsNetFrameworkAndRebootState()
         {
-            Registry.LocalMachine.DeleteSubKeyTree(NetKey, false);
+            Registry.LocalMachine.DeleteSubKeyTree(Ui.NetKey, false);
             var start = Start();
             Assert.Equal(File.ReadAllLines("version.txt").Select(l => l.Split(',')[0]), start.versions);
             Assert.Equal("Ставь NET.Framework и не думай", start.netLine);
 
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(NetKey)) key.SetValue("Release", 528040);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Ui.NetKey)) key.SetValue("Release", 528040);
             start = Start();
             Assert.Equal("NET Framework версии: 4.8 или выше", start.netLine);
             Assert.True(start.listEnabled);

@@ -71,9 +71,10 @@ namespace ImplementationS.Tests
             Form.Dispose();
         }
 
-        // the paths as Form1 builds them; stubs/run.sh lays them out in the run folder
+        // the key and paths as Form1 uses them; stubs/run.sh lays the paths out in the run folder
+        public const string NetKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
         public const string FrontDir = @"C:\Program Files\iiko\iikoRMS\Front.Net";
-        public static readonly string AtolDir = Path.Combine(FrontDir, "Plugins", "Plugin.Front.AtolFiscalRegister");
+        public static readonly string AtolDir = Path.Combine(FrontDir + @"\Plugins", "Plugin.Front.AtolFiscalRegister");
         public static readonly string Config = Path.Combine(Environment.ExpandEnvironmentVariables(@"%appdata%\iiko\CashServer"), "config.xml");
 
         public static void Delete(params string[] paths)
