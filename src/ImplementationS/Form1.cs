@@ -135,7 +135,7 @@ namespace ImplementationS
             if (key != null && key.GetValue("Release") != null)
             {
                 int releaseKey = (int)key.GetValue("Release");
-                netframework.Text = "NET Framework версии: " + x(releaseKey);
+                netframework.Text = "NET Framework версии: " + GetFrameworkVersion(releaseKey);
                 if (releaseKey >= Net472Release)
                     version.Enabled = true;
                 else
@@ -449,7 +449,7 @@ namespace ImplementationS
             version.Enabled = true;
         }
 
-        internal static string x(int releaseKey)
+        internal static string GetFrameworkVersion(int releaseKey)
         {
             if (releaseKey >= 528040) return "4.8 или выше";
             if (releaseKey >= Net472Release) return "4.7.2";

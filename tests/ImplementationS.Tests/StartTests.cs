@@ -57,7 +57,7 @@ namespace ImplementationS.Tests
         }
 
         [Fact]
-        public void X_NamesEachReleaseFromItsThreshold()
+        public void GetFrameworkVersion_NamesEachReleaseFromItsThreshold()
         {
             var thresholds = new (int release, string name)[]
             {
@@ -66,9 +66,9 @@ namespace ImplementationS.Tests
             };
             for (int i = 0; i < thresholds.Length; i++)
             {
-                Assert.Equal(thresholds[i].name, Form1.x(thresholds[i].release));
+                Assert.Equal(thresholds[i].name, Form1.GetFrameworkVersion(thresholds[i].release));
                 string below = i + 1 < thresholds.Length ? thresholds[i + 1].name : "No 4.5 or later version detected";
-                Assert.Equal(below, Form1.x(thresholds[i].release - 1));
+                Assert.Equal(below, Form1.GetFrameworkVersion(thresholds[i].release - 1));
             }
         }
     }
