@@ -172,7 +172,7 @@ namespace ImplementationS
             await RunProcessAsync(Path.Combine(DistrPath, "Setup.RMS.BackOffice.exe"), "/q", "Установка iikoOffice");
         }
 
-        private async Task StarStopFrontAsync()
+        private async Task StartStopFrontAsync()
         {
             string iikocash = Environment.ExpandEnvironmentVariables(@"%appdata%\iiko\CashServer");
             Directory.CreateDirectory(iikocash);
@@ -310,7 +310,7 @@ namespace ImplementationS
                 string url = RapidBaseUrl + "/" + version.Text + "/Setup.Front.exe";
                 await DownloadWithProgressAsync( url, frontInstaller, "Загрузка iikoFront " + version.Text );                
                 await InstallFrontAsync();
-                await StarStopFrontAsync();
+                await StartStopFrontAsync();
                 await Task.Delay(20000);
                 await ConfigXMLAsync();
                 Regedit();
@@ -399,7 +399,7 @@ namespace ImplementationS
                 string url = RapidBaseUrl + "/" + version.Text + "/Setup.Front.exe";
                 await DownloadWithProgressAsync(url, frontInstaller, "Загрузка iikoFront " + version.Text);
                 await InstallFrontAsync();
-                await StarStopFrontAsync();
+                await StartStopFrontAsync();
                 await Task.Delay(20000);
                 await ConfigXMLAsync();
                 Regedit();
