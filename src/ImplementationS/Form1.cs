@@ -41,11 +41,9 @@ namespace ImplementationS
         private void ReloadVersions()
         {
             version.Items.Clear();
-            string[] stringSeparators = File.ReadAllLines(@"version.txt");
-            foreach (string stringnum in stringSeparators)
+            foreach (string line in File.ReadAllLines(@"version.txt"))
             {
-                string[] result = stringnum.Split(',');
-                version.Items.Add(result[0]);
+                version.Items.Add(line.Split(',')[0]);
             }
         }
 
